@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Button : OnClickButton
+{
+    public override void ClickedButton()
+    {
+    }
+}
