@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ItemUnit : MonoBehaviour
+{
+    public int index;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public abstract class OnClickButton : MonoBehaviour
+{
+    public abstract void ClickedButton();
+
+    void OnMouseDown()
+    {
+        ClickedButton();
+    }
+}
