@@ -28,13 +28,14 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Shader shader;
         readonly Dictionary<string, float> listFloat = new Dictionary<string, float>();
         readonly Dictionary<string, Texture> listTexture = new Dictionary<string, Texture>();
 
+        /// <summary>
+        /// The shader is not kept: nothing is drawn.
+        /// </summary>
         public Material(Shader shader)
         {
-            this.shader = shader;
         }
 
         public void SetFloat(string name, float value)
