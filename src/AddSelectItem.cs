@@ -16,13 +16,11 @@ public class AddSelectItem : MonoBehaviour
     public ItemUnit[] listUnit;
     int count;
 
-    /// <summary>
-    /// Calling this twice keeps count from the first call and runs past the new array's end.
-    /// </summary>
     public void CreateTable()
     {
         int n = row * col;
         listUnit = new ItemUnit[n];
+        count = 0;
 
         for (int a = 0; a < col; a++)
         {

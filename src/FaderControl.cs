@@ -61,11 +61,10 @@ public class FaderControl : MonoBehaviour
 
         timer = 0;
 
-        // The fade-out reuses durationFade; durationFadeOut is not read here.
-        while (timer <= durationFade)
+        while (timer <= durationFadeOut)
         {
             timer += Time.unscaledDeltaTime;
-            image.color = new Color(color.r, color.g, color.b, Mathf.Lerp(1f, 0, timer / durationFade));
+            image.color = new Color(color.r, color.g, color.b, Mathf.Lerp(1f, 0, timer / durationFadeOut));
             yield return null;
         }
         // The image is disabled at the end so it stops blocking raycasts to the UI below.

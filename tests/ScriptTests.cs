@@ -44,6 +44,14 @@ public class ScriptTests : SceneTest
             Assert.Same(table.listUnit[i], table.transform.GetChild(i).GetChild(0).GetComponent<ItemUnit>());
             Assert.Equal(i + 1, table.listUnit[i].index);
         }
+
+        table.CreateTable();
+
+        for (int i = 0; i < 6; i++)
+        {
+            Assert.Same(table.listUnit[i], table.transform.GetChild(6 + i).GetChild(0).GetComponent<ItemUnit>());
+            Assert.Equal(i + 1, table.listUnit[i].index);
+        }
     }
 
     [Fact]
