@@ -143,7 +143,6 @@ public class Pikachu : MonoBehaviour
         else
             to = toUp;
         float elapsed = 0f;
-        Vector3 from = transform.position;
         while (elapsed <= duration)
         {
             // Lerps from targetDownY rather than the current height, so a rise always starts from
@@ -151,7 +150,7 @@ public class Pikachu : MonoBehaviour
             transform.position = new Vector3(transform.position.x, Mathf.Lerp(targetDownY, to, elapsed / duration), transform.position.z);
             elapsed += Time.deltaTime;
             yield return null;
-        };
+        }
         transform.position = new Vector3(transform.position.x, to, transform.position.z);
         isMoveUp = false;
     }
@@ -166,7 +165,7 @@ public class Pikachu : MonoBehaviour
             transform.position = new Vector3(transform.position.x, Mathf.Lerp(from.y, toDown, elapsed / duration), transform.position.z);
             elapsed += Time.deltaTime;
             yield return null;
-        };
+        }
         transform.position = new Vector3(transform.position.x, toDown, transform.position.z);
         State = state.free;
         isMoveDown = false;
@@ -202,11 +201,10 @@ public class Pikachu : MonoBehaviour
             // A zero duration skips interpolation to avoid dividing by zero.
             while (elapsed <= newInfor.durationMove && newInfor.durationMove > 0)
             {
-                Vector3 current = Vector3.Lerp(from, newInfor.to, elapsed / newInfor.durationMove);
-                transform.localPosition = current;
+                transform.localPosition = Vector3.Lerp(from, newInfor.to, elapsed / newInfor.durationMove);
                 elapsed += Time.deltaTime;
                 yield return null;
-            };
+            }
             // Keeps the current y so a concurrent rise or fall is not overwritten.
             transform.localPosition = new Vector3(newInfor.to.x, transform.localPosition.y, newInfor.to.z);
             listTarget.RemoveAt(0);
