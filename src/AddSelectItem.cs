@@ -18,8 +18,7 @@ public class AddSelectItem : MonoBehaviour
 
     public void CreateTable()
     {
-        int n = row * col;
-        listUnit = new ItemUnit[n];
+        listUnit = new ItemUnit[row * col];
         count = 0;
 
         for (int a = 0; a < col; a++)
